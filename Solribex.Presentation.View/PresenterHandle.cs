@@ -1,0 +1,7 @@
+namespace Solribex.Presentation.View
+{
+    public interface PresenterHandle
+    {
+        string Title { get; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace Solribex
+{
+    /// <summary>
+    /// The "no value" result of a step.
+    /// </summary>
+    public struct Void
+    {
+    }
+}
