@@ -6,8 +6,8 @@ namespace Solribex.Maquina.Controladores.Apresentacao.XamarinForms.Veiculo {
     using Solribex.Presentation.View.UseCase;
     using Xamarin.Forms;
     using Xamarin.Forms.Xaml;
+    using Void = Solribex.Void;
 
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class ApresentacaoConfiguracaoImplementoVeiculoGuia : ContentPage,
                                                                          PresenterBase<
                                                                              ModeloApresentacaoConfiguracaoImplemento,

@@ -7,7 +7,6 @@ using Xamarin.Forms.Xaml;
 
 namespace Solribex.Maquina.Controladores.Apresentacao.XamarinForms.Veiculo;
 
-[XamlCompilation(XamlCompilationOptions.Compile)]
 public partial class ApresentacaoConfiguracaoVeiculoGuia : ContentPage,
     PresenterBase<ModeloApresentacaoConfiguracaoVeiculo
     <ModeloAplicacaoControladorVeiculoGuia>, IdentidadeDispositivoControlando, Void>
