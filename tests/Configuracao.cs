@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Threading;
@@ -14,6 +15,8 @@ namespace Solribex.Tests
 {
     internal static class Configuracao
     {
+        internal static readonly string Separador = CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
+
         [ModuleInitializer]
         internal static void IniciarPlataforma() => Plataforma.Iniciar();
 

@@ -1,4 +1,3 @@
-using System.Globalization;
 using Solribex.Presentation.View.Layout.XamarinForms.Controls;
 using Xunit;
 
@@ -6,8 +5,6 @@ namespace Solribex.Tests
 {
     public class NumericKeyboardTests
     {
-        private static readonly string Separador = CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
-
         [Fact]
         public void KeyPressRaisesValueChangeButValueSetFromCodeDoesNot()
         {
@@ -39,8 +36,8 @@ namespace Solribex.Tests
         public void SecondSeparatorIsIgnored()
         {
             var teclado = new NumericKeyboard();
-            Configuracao.Teclar(teclado, "1" + Separador + "5" + Separador + "2");
-            Assert.Equal("1" + Separador + "52", teclado.Value);
+            Configuracao.Teclar(teclado, "1" + Configuracao.Separador + "5" + Configuracao.Separador + "2");
+            Assert.Equal("1" + Configuracao.Separador + "52", teclado.Value);
         }
 
         [Fact]
