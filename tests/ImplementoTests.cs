@@ -1,0 +1,58 @@
+using System.Collections.Generic;
+using System.Linq;
+using Solribex.Maquina.Controladores.Apresentacao.XamarinForms.Veiculo;
+using Solribex.Mathematics.Model.Dimensions.Length;
+using Solribex.Presentation.View.Layout.XamarinForms.Controls;
+using Xamarin.Forms;
+using Xunit;
+
+namespace Solribex.Tests
+{
+    public class ImplementoTests
+    {
+        [Fact]
+        public void WidthAndOffsetsAreStoredInMetresAndTheImagesFollowTheOffsetSign()
+        {
+            var host = Configuracao.IniciarApp();
+            var veiculo = host.PaginaAtual;
+            host.Tocar("Configuração do Implemento");
+            var pagina = (ApresentacaoConfiguracaoImplementoVeiculoGuia)host.PaginaAtual;
+            var parametros = pagina.ModeloApresentacao.ModeloAplicacaoControladorVeiculo.ParametrosEditavel;
+            var largura = "2" + Configuracao.Separador + "5";
+
+            host.Tocar("Largura (m)");
+            Assert.Contains("] Largura (m) " + largura, host.Fazer("teclar " + largura));
+            Assert.Equal(2.5, parametros.LarguraDeImplemento.Value);
+
+            host.Tocar("Deslocamento X");
+            host.Tocar("Deslocamento X (m)");
+            Assert.Contains("] Deslocamento X (m) -\n", host.Fazer("teclar -").Replace("\r", string.Empty));
+            Assert.Equal(Metre.Zero, parametros.DeslocamentoDeImplementoX);
+            host.Fazer("teclar 1");
+            Assert.Equal(-1, parametros.DeslocamentoDeImplementoX.Value);
+            Assert.Equal(new[] { "icone_largura_implemento.png", "icone_deslocamento_x_negativo.png" }, ImagensVisiveis(pagina));
+
+            host.Tocar("Deslocamento Y");
+            host.Tocar("Deslocamento Y (m)");
+            host.Fazer("teclar 0");
+            Assert.Equal(new[] { "icone_largura_implemento.png", "icone_deslocamento_x_negativo.png", "icone_deslocamento_y_centro.png" }, ImagensVisiveis(pagina));
+
+            host.Tocar("Largura");
+            Assert.Contains("teclado: «" + largura + "»", host.Tocar("Largura (m)"));
+
+            host.Tocar("Confirmar");
+            Assert.Same(veiculo, host.PaginaAtual);
+            Assert.Contains("] Largura (m) " + largura, host.Tocar("Configuração do Implemento"));
+        }
+
+        private static IEnumerable<string> ImagensVisiveis(Element elemento)
+        {
+            if (elemento is VisualElement visual && !visual.IsVisible)
+            {
+                return Enumerable.Empty<string>();
+            }
+            var proprias = elemento is ImageSolribex imagem ? new[] { imagem.Source.Split("Imagens.")[1] } : new string[0];
+            return proprias.Concat(((IElementController)elemento).LogicalChildren.SelectMany(ImagensVisiveis));
+        }
+    }
+}
