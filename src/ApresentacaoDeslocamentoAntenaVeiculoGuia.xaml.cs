@@ -85,7 +85,7 @@ namespace Solribex.Maquina.Controladores.Apresentacao.XamarinForms.Veiculo
 
 		private void TecladoDados( object sender, EventArgs e )
 		{
-
+			DistanciaPosicaAntenaEsquerda = teclado.Value;
 		}
 	}
 }
