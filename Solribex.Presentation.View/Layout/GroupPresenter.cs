@@ -13,19 +13,13 @@ namespace Solribex.Presentation.View.Layout
             nameof(Presenter), typeof(IList<ModeloApresentacaoBotaoInterativoBiFasico>), typeof(GroupPresenter),
             propertyChanged: (grupo, antigo, novo) => ((GroupPresenter)grupo).Mostrar());
 
-        public static readonly BindableProperty HandleProperty = BindableProperty.Create(nameof(Handle), typeof(string), typeof(GroupPresenter));
-
         public IList<ModeloApresentacaoBotaoInterativoBiFasico> Presenter
         {
             get => (IList<ModeloApresentacaoBotaoInterativoBiFasico>)GetValue(PresenterProperty);
             set => SetValue(PresenterProperty, value);
         }
 
-        public string Handle
-        {
-            get => (string)GetValue(HandleProperty);
-            set => SetValue(HandleProperty, value);
-        }
+        public string Handle { get; set; }
 
         private void Mostrar()
         {
