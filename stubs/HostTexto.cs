@@ -119,6 +119,9 @@ namespace PlataformaTexto
                     }
                     linhas.Add($"[{numerados.Count}] {string.Join(" ", textos)}");
                     return;
+                case ImageSolribex imagem:
+                    linhas.Add("imagem: " + imagem.Source.Split("Imagens.")[1]);
+                    return;
                 case Label rotulo:
                     var texto = rotulo.FormattedText != null ? string.Concat(rotulo.FormattedText.Spans.Select(s => s.Text)) : rotulo.Text;
                     if (!string.IsNullOrEmpty(texto))

@@ -14,7 +14,8 @@ namespace Solribex.Tests
             var parametros = ((ApresentacaoConfiguracaoBarraDeLuzVeiculoGuia)host.PaginaAtual).ModeloApresentacao.ModeloAplicacaoControladorVeiculo.ParametrosEditavel;
 
             var tela = host.Fazer("teclar 35").Replace("\r", string.Empty);
-            Assert.Contains("Distância entre pontos (cm):35\nDistância entre pontos (cm)\n35\n", tela);
+            Assert.Contains("Distância entre pontos (cm):35\n", tela);
+            Assert.Contains("Distância entre pontos (cm)\n35\n", tela);
             Assert.Equal(35, parametros.DistanciaEntrePontosBarraDeLuz.Value);
 
             host.Tocar("Confirmar");

@@ -1,9 +1,8 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using Solribex.Maquina.Controladores.Apresentacao.XamarinForms.Veiculo;
 using Solribex.Mathematics.Model.Dimensions.Length;
-using Solribex.Presentation.View.Layout.XamarinForms.Controls;
-using Xamarin.Forms;
 using Xunit;
 
 namespace Solribex.Tests
@@ -28,14 +27,13 @@ namespace Solribex.Tests
             host.Tocar("Deslocamento X (m)");
             Assert.Contains("] Deslocamento X (m) -\n", host.Fazer("teclar -").Replace("\r", string.Empty));
             Assert.Equal(Metre.Zero, parametros.DeslocamentoDeImplementoX);
-            host.Fazer("teclar 1");
+            var tela = host.Fazer("teclar 1");
             Assert.Equal(-1, parametros.DeslocamentoDeImplementoX.Value);
-            Assert.Equal(new[] { "icone_largura_implemento.png", "icone_deslocamento_x_negativo.png" }, ImagensVisiveis(pagina));
+            Assert.Equal(new[] { "icone_largura_implemento.png", "icone_deslocamento_x_negativo.png" }, Imagens(tela));
 
             host.Tocar("Deslocamento Y");
             host.Tocar("Deslocamento Y (m)");
-            host.Fazer("teclar 0");
-            Assert.Equal(new[] { "icone_largura_implemento.png", "icone_deslocamento_x_negativo.png", "icone_deslocamento_y_centro.png" }, ImagensVisiveis(pagina));
+            Assert.Equal(new[] { "icone_largura_implemento.png", "icone_deslocamento_x_negativo.png", "icone_deslocamento_y_centro.png" }, Imagens(host.Fazer("teclar 0")));
 
             host.Tocar("Largura");
             Assert.Contains("teclado: «" + largura + "»", host.Tocar("Largura (m)"));
@@ -45,14 +43,7 @@ namespace Solribex.Tests
             Assert.Contains("] Largura (m) " + largura, host.Tocar("Configuração do Implemento"));
         }
 
-        private static IEnumerable<string> ImagensVisiveis(Element elemento)
-        {
-            if (elemento is VisualElement visual && !visual.IsVisible)
-            {
-                return Enumerable.Empty<string>();
-            }
-            var proprias = elemento is ImageSolribex imagem ? new[] { imagem.Source.Split("Imagens.")[1] } : new string[0];
-            return proprias.Concat(((IElementController)elemento).LogicalChildren.SelectMany(ImagensVisiveis));
-        }
+        private static IEnumerable<string> Imagens(string tela)
+            => tela.Split(Environment.NewLine).Where(l => l.StartsWith("imagem: ")).Select(l => l.Substring("imagem: ".Length));
     }
 }
