@@ -200,6 +200,7 @@ namespace Solribex.Maquina.Controladores.Apresentacao.XamarinForms.Veiculo
             else if (LabelDistanciasSecaoSelecionada)
             {
                 ModeloApresentacao.DistanciaDasSessoes = valorNumerico;
+                SecaoUm = SecaoDois = SecaoTres = valorNumerico;
             }
         }
 

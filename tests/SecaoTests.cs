@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using Solribex.Maquina.Controladores.Apresentacao.XamarinForms.Veiculo;
 using Xamarin.Forms;
@@ -16,10 +17,12 @@ namespace Solribex.Tests
 
             host.Fazer("teclar 3");
             host.Fazer("tocar 4");
-            Assert.Contains("[3] 3", host.Fazer("teclar 2"));
+            var tela = host.Fazer("teclar 2");
+            Assert.Contains("[3] 3", tela);
+            Assert.Equal(3, tela.Split(Environment.NewLine).Count(l => l == "2 m"));
             Assert.Equal((3, 2), (secao.ModeloApresentacao.QuantidadeSessoes, secao.ModeloApresentacao.DistanciaDasSessoes));
 
-            var tela = host.Tocar("Listar todas as Seções");
+            tela = host.Tocar("Listar todas as Seções");
             Assert.Equal(new[] { "Seção 1 2", "Seção 2 2", "Seção 3 2" }, tela.Split('\n').Where(l => l.Contains("] Distância (m) ")).Select(l => l.Split(") ")[1].Trim()));
             var lista = ((ApresentacaoConfiguracaoSecaoListaSecaoVeiculoGuia)host.PaginaAtual).ModeloApresentacao.ListaDeDistancia;
 
