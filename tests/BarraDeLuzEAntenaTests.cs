@@ -1,3 +1,4 @@
+using System;
 using Solribex.Maquina.Controladores.Apresentacao.XamarinForms.Veiculo;
 using Xunit;
 
@@ -27,7 +28,7 @@ namespace Solribex.Tests
         {
             var host = Configuracao.IniciarApp();
             var veiculo = host.PaginaAtual;
-            host.Tocar("Deslocamento da Antena");
+            Assert.Contains("para frente (m): 0" + Environment.NewLine, host.Tocar("Deslocamento da Antena"));
 
             Assert.Contains("para frente (m): 1" + Configuracao.Separador + "2", host.Fazer("teclar 1" + Configuracao.Separador + "2"));
 
