@@ -89,8 +89,11 @@ namespace Solribex.Maquina.Controladores.Apresentacao.XamarinForms.Veiculo
 
         private void TecladoDados(object sender, EventArgs e)
         {
-            ModeloApresentacao.ModeloAplicacaoControladorVeiculo.ParametrosEditavel.DistanciaEntrePontosBarraDeLuz =
-                new Centimetre(Convert.ToDouble(teclado.Value));
+            // An emptied keypad stores 0 cm; text that is not yet a number, such as a lone "-" or
+            // separator, keeps the last stored distance and is only shown.
+            if (double.TryParse(teclado.Value == string.Empty ? "0" : teclado.Value, out var distancia))
+                ModeloApresentacao.ModeloAplicacaoControladorVeiculo.ParametrosEditavel.DistanciaEntrePontosBarraDeLuz =
+                    new Centimetre(distancia);
 
             // The setter already raises PropertyChanged when the text differs, so the explicit
             // call below raises it a second time, or once even when the text is unchanged.

@@ -17,6 +17,8 @@ namespace Solribex.Tests
             var tela = host.Fazer("teclar 35").Replace("\r", string.Empty);
             Assert.Contains("Distância entre pontos (cm):35\nimagem: icone_distancia_entre_pontos_b_luz.png\nimagem: icone_barra_luz.png\nDistância entre pontos (cm)\n35\n", tela);
             Assert.Equal(35, parametros.DistanciaEntrePontosBarraDeLuz.Value);
+            host.Fazer("teclar ⌫⌫" + Configuracao.Separador);
+            Assert.Equal(0, parametros.DistanciaEntrePontosBarraDeLuz.Value);
 
             host.Tocar("Confirmar");
             Assert.Same(veiculo, host.PaginaAtual);
