@@ -391,8 +391,13 @@ namespace Solribex.Maquina.Controladores.Apresentacao.XamarinForms.Veiculo
                 // was typed even when the value is not stored.
                 ValorLarguraDoImplemento = new string(teclado.Value.ToCharArray());
                 // Clearing the keypad stores a width of zero metres, because an empty string is
-                // replaced by "0" before parsing.
-                ModeloApresentacao.ModeloAplicacaoControladorVeiculo.ParametrosEditavel.LarguraDeImplemento = new Metre(float.Parse(ValorLarguraDoImplemento == string.Empty ? "0" : ValorLarguraDoImplemento));
+                // replaced by "0" before parsing. Text that is not yet a number, such as a lone
+                // "-" or separator, is shown but keeps the last stored width.
+                if (!float.TryParse(ValorLarguraDoImplemento == string.Empty ? "0" : ValorLarguraDoImplemento, out var largura))
+                {
+                    return;
+                }
+                ModeloApresentacao.ModeloAplicacaoControladorVeiculo.ParametrosEditavel.LarguraDeImplemento = new Metre(largura);
                 // The width icon is switched on after a width is entered. Nothing in this page
                 // switches it off.
                 ImagemLarguraSelecionado = true;
@@ -401,11 +406,11 @@ namespace Solribex.Maquina.Controladores.Apresentacao.XamarinForms.Veiculo
             {
                 NumericKeyboard teclado = (NumericKeyboard)sender;
                 ValorDeslocamentoDoImplementoX = new string(teclado.Value.ToCharArray());
-                // A lone "-" is the first keystroke of a negative offset and cannot be parsed as a
-                // number. Returning here shows the text but keeps the last stored offset and icon.
-                // For example, typing "-" and then "2" saves nothing on "-" and saves -2 m on
-                // "-2".
-                if (ValorDeslocamentoDoImplementoX == "-")
+                // A lone "-", a separator typed first or "-" and a separator begin a number but
+                // cannot be parsed as one. Returning here shows the text but keeps the last stored
+                // offset and icon. For example, typing "-" and then "2" saves nothing on "-" and
+                // saves -2 m on "-2".
+                if (!double.TryParse(ValorDeslocamentoDoImplementoX == string.Empty ? "0" : ValorDeslocamentoDoImplementoX, out var deslocamentoX))
                 {
 
                     return;
@@ -413,7 +418,7 @@ namespace Solribex.Maquina.Controladores.Apresentacao.XamarinForms.Veiculo
                 }
                 // An empty keypad value is saved as an offset of 0 m. The icon is not updated for
                 // it, because TipoImagemDeslocamentoX ignores empty text.
-                ModeloApresentacao.ModeloAplicacaoControladorVeiculo.ParametrosEditavel.DeslocamentoDeImplementoX = new Metre(double.Parse(ValorDeslocamentoDoImplementoX == string.Empty ? "0" : ValorDeslocamentoDoImplementoX));
+                ModeloApresentacao.ModeloAplicacaoControladorVeiculo.ParametrosEditavel.DeslocamentoDeImplementoX = new Metre(deslocamentoX);
 
                 TipoImagemDeslocamentoX();
             }
@@ -421,15 +426,15 @@ namespace Solribex.Maquina.Controladores.Apresentacao.XamarinForms.Veiculo
             {
                 NumericKeyboard teclado = (NumericKeyboard)sender;
                 ValorDeslocamentoDoImplementoY = new string(teclado.Value.ToCharArray());
-                // Same rule as the X offset: a lone "-" is shown but not stored or used to update
-                // the icon until a digit follows.
-                if (ValorDeslocamentoDoImplementoY == "-")
+                // Same rule as the X offset: text that is not yet a number, such as a lone "-", is
+                // shown but not stored or used to update the icon until a digit follows.
+                if (!double.TryParse(ValorDeslocamentoDoImplementoY == string.Empty ? "0" : ValorDeslocamentoDoImplementoY, out var deslocamentoY))
                 {
 
                     return;
 
                 }
-                ModeloApresentacao.ModeloAplicacaoControladorVeiculo.ParametrosEditavel.DeslocamentoDeImplementoY = new Metre(double.Parse(ValorDeslocamentoDoImplementoY == string.Empty ? "0" : ValorDeslocamentoDoImplementoY));
+                ModeloApresentacao.ModeloAplicacaoControladorVeiculo.ParametrosEditavel.DeslocamentoDeImplementoY = new Metre(deslocamentoY);
 
                 TipoImagemDeslocamentoY();
             }

@@ -20,14 +20,15 @@ namespace Solribex.Tests
             var largura = "2" + Configuracao.Separador + "5";
 
             host.Tocar("Largura (m)");
+            host.Fazer("teclar " + Configuracao.Separador + "⌫-⌫");
             Assert.Contains("] Largura (m) " + largura, host.Fazer("teclar " + largura));
             Assert.Equal(2.5, parametros.LarguraDeImplemento.Value);
 
             host.Tocar("Deslocamento X");
             host.Tocar("Deslocamento X (m)");
-            Assert.Contains("] Deslocamento X (m) -\n", host.Fazer("teclar -").Replace("\r", string.Empty));
+            Assert.Contains("] Deslocamento X (m) -" + Configuracao.Separador + "\n", host.Fazer("teclar -" + Configuracao.Separador).Replace("\r", string.Empty));
             Assert.Equal(Metre.Zero, parametros.DeslocamentoDeImplementoX);
-            var tela = host.Fazer("teclar 1");
+            var tela = host.Fazer("teclar ⌫1");
             Assert.Equal(-1, parametros.DeslocamentoDeImplementoX.Value);
             Assert.Equal(new[] { "icone_largura_implemento.png", "icone_deslocamento_x_negativo.png" }, Imagens(tela));
 
