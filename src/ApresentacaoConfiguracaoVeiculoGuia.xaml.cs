@@ -308,14 +308,17 @@ namespace Solribex.Maquina.Controladores.Apresentacao.XamarinForms.Veiculo
                 this.ValorVelocidadeMaxima = new string(teclado.Value.ToCharArray());
                 // The keypad text is parsed with the current culture's float format. An empty
                 // field stores zero rather than leaving the previous parameter value, so clearing
-                // the keypad resets that parameter.
-                this.ModeloApresentacao.ModeloAplicacaoControladorVeiculo.ParametrosEditavel.VelocidadeMaxima = this.ValorVelocidadeMaxima.Length > 0 ? new KilometrePerHour(float.Parse(this.ValorVelocidadeMaxima)) : KilometrePerHour.Zero;
+                // the keypad resets that parameter. Text that is not yet a number, such as a lone
+                // separator, is shown but leaves the previous value.
+                if (float.TryParse(this.ValorVelocidadeMaxima, out var velocidadeMaxima) || this.ValorVelocidadeMaxima.Length == 0)
+                    this.ModeloApresentacao.ModeloAplicacaoControladorVeiculo.ParametrosEditavel.VelocidadeMaxima = this.ValorVelocidadeMaxima.Length > 0 ? new KilometrePerHour(velocidadeMaxima) : KilometrePerHour.Zero;
             }
             else if (this.LabelVelocidadeMinimaSelecionada)
             {
                 var teclado = (Solribex.Presentation.View.Layout.XamarinForms.Controls.NumericKeyboard)sender;
                 this.ValorVelocidadeMinima = new string(teclado.Value.ToCharArray());
-                this.ModeloApresentacao.ModeloAplicacaoControladorVeiculo.ParametrosEditavel.VelocidadeMinima = this.ValorVelocidadeMinima.Length > 0 ? new KilometrePerHour(float.Parse(this.ValorVelocidadeMinima)) : KilometrePerHour.Zero;
+                if (float.TryParse(this.ValorVelocidadeMinima, out var velocidadeMinima) || this.ValorVelocidadeMinima.Length == 0)
+                    this.ModeloApresentacao.ModeloAplicacaoControladorVeiculo.ParametrosEditavel.VelocidadeMinima = this.ValorVelocidadeMinima.Length > 0 ? new KilometrePerHour(velocidadeMinima) : KilometrePerHour.Zero;
             }
             else if (this.LabelDistanciaEntreLinhasSelecionada)
             {
@@ -324,16 +327,18 @@ namespace Solribex.Maquina.Controladores.Apresentacao.XamarinForms.Veiculo
                 // Row spacing is stored in metres, unlike realignment, which is stored in
                 // centimetres below. A typed "0.75" becomes 0.75 m here but would become 0.75 cm
                 // there.
-                this.ModeloApresentacao.ModeloAplicacaoControladorVeiculo.ParametrosEditavel.DistanciaEntreLinhas =
-                    this.ValorDistanciaEntreLinhas.Length > 0 ? new Metre(float.Parse(this.ValorDistanciaEntreLinhas)) : Metre.Zero;
+                if (float.TryParse(this.ValorDistanciaEntreLinhas, out var distanciaEntreLinhas) || this.ValorDistanciaEntreLinhas.Length == 0)
+                    this.ModeloApresentacao.ModeloAplicacaoControladorVeiculo.ParametrosEditavel.DistanciaEntreLinhas =
+                        this.ValorDistanciaEntreLinhas.Length > 0 ? new Metre(distanciaEntreLinhas) : Metre.Zero;
             }
             else if(this.LabelRealinhamentoSelecionada)
             {
                 var teclado = (Solribex.Presentation.View.Layout.XamarinForms.Controls.NumericKeyboard)sender;
                 this.ValorRealinhamento = new string(teclado.Value.ToCharArray());
                 // Realignment distance is taken as centimetres, so "15" means 15 cm.
-                this.ModeloApresentacao.ModeloAplicacaoControladorVeiculo.ParametrosEditavel.DistanciaDeRealinhamento =
-                    this.ValorRealinhamento.Length > 0 ? new Centimetre(float.Parse(this.ValorRealinhamento)) : Centimetre.Zero;
+                if (float.TryParse(this.ValorRealinhamento, out var realinhamento) || this.ValorRealinhamento.Length == 0)
+                    this.ModeloApresentacao.ModeloAplicacaoControladorVeiculo.ParametrosEditavel.DistanciaDeRealinhamento =
+                        this.ValorRealinhamento.Length > 0 ? new Centimetre(realinhamento) : Centimetre.Zero;
             }
         }
         private void DadosVelocidadeMaxima(object sender, EventArgs e)

@@ -35,7 +35,7 @@ namespace Solribex.Tests
             host.Fazer("teclar 15");
             Assert.Equal(15, parametros.DistanciaDeRealinhamento.Value);
 
-            host.Fazer("teclar ⌫⌫");
+            host.Fazer("teclar ⌫⌫" + Configuracao.Separador);
             Assert.Equal(Centimetre.Zero, parametros.DistanciaDeRealinhamento);
             Assert.Equal(0.75, parametros.DistanciaEntreLinhas.Value, 6);
         }
