@@ -148,9 +148,11 @@ namespace Solribex.Maquina.Controladores.Apresentacao.XamarinForms.Veiculo
         private void TecladoDados(object sender, EventArgs e)
         {
             string v = new string(teclado.Value.ToCharArray());
-            // An emptied keypad writes 0 m instead of failing to parse. float.Parse uses the
+            // An emptied keypad writes 0 m instead of failing to parse, and text that is not yet a
+            // number, such as a lone "-" or separator, writes nothing. float.TryParse uses the
             // current culture, so the keypad text must use that culture's decimal separator.
-            ModeloApresentacao.ListaDeDistancia[selecionado].Largura = new Metre(float.Parse(v == string.Empty ? "0" : v));
+            if (float.TryParse(v == string.Empty ? "0" : v, out var largura))
+                ModeloApresentacao.ListaDeDistancia[selecionado].Largura = new Metre(largura);
         }
 
 

@@ -185,9 +185,12 @@ namespace Solribex.Maquina.Controladores.Apresentacao.XamarinForms.Veiculo
             var valorTexto = new string(Teclado.Value.ToCharArray());
 
             // An empty keypad, for example after the last digit is erased, counts as 0 so
-            // int.Parse gets a number. Text that is not a plain int still throws, so any change to
-            // the keypad's allowed characters must be checked against this parse.
-            var valorNumerico = int.Parse(valorTexto == string.Empty ? "0" : valorTexto);
+            // int.TryParse gets a number. Text that is not a plain int, such as a lone "-" or a
+            // separator, is shown on the keypad but changes neither field.
+            if (!int.TryParse(valorTexto == string.Empty ? "0" : valorTexto, out var valorNumerico))
+            {
+                return;
+            }
 
             // The two selection flags are kept mutually exclusive, so only one model field
             // receives each keystroke. Checking quantity first means quantity wins if both were

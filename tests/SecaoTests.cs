@@ -15,7 +15,7 @@ namespace Solribex.Tests
             host.Tocar("Configuração da Seção");
             var secao = (ApresentacaoConfiguracaoSecaoVeiculoGuia)host.PaginaAtual;
 
-            host.Fazer("teclar 3");
+            host.Fazer("teclar -⌫3" + Configuracao.Separador);
             host.Fazer("tocar 4");
             var tela = host.Fazer("teclar 2");
             Assert.Contains("[3] 3", tela);
@@ -28,7 +28,7 @@ namespace Solribex.Tests
 
             Assert.Contains("teclado: «2»", host.Tocar("Distância (m) Seção 2"));
             Assert.Equal(new[] { Color.White, Color.Red, Color.White }, lista.Select(s => s.Cor));
-            host.Fazer("teclar ⌫5");
+            host.Fazer("teclar ⌫" + Configuracao.Separador + "⌫5");
             Assert.Equal(new[] { 2.0, 5, 2 }, lista.Select(s => s.Largura.Value));
 
             host.Tocar("Voltar");
