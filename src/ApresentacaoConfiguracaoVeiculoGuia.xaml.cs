@@ -310,15 +310,15 @@ namespace Solribex.Maquina.Controladores.Apresentacao.XamarinForms.Veiculo
                 // field stores zero rather than leaving the previous parameter value, so clearing
                 // the keypad resets that parameter. Text that is not yet a number, such as a lone
                 // separator, is shown but leaves the previous value.
-                if (float.TryParse(this.ValorVelocidadeMaxima, out var velocidadeMaxima) || this.ValorVelocidadeMaxima.Length == 0)
-                    this.ModeloApresentacao.ModeloAplicacaoControladorVeiculo.ParametrosEditavel.VelocidadeMaxima = this.ValorVelocidadeMaxima.Length > 0 ? new KilometrePerHour(velocidadeMaxima) : KilometrePerHour.Zero;
+                if (float.TryParse(this.ValorVelocidadeMaxima == string.Empty ? "0" : this.ValorVelocidadeMaxima, out var velocidadeMaxima))
+                    this.ModeloApresentacao.ModeloAplicacaoControladorVeiculo.ParametrosEditavel.VelocidadeMaxima = new KilometrePerHour(velocidadeMaxima);
             }
             else if (this.LabelVelocidadeMinimaSelecionada)
             {
                 var teclado = (Solribex.Presentation.View.Layout.XamarinForms.Controls.NumericKeyboard)sender;
                 this.ValorVelocidadeMinima = new string(teclado.Value.ToCharArray());
-                if (float.TryParse(this.ValorVelocidadeMinima, out var velocidadeMinima) || this.ValorVelocidadeMinima.Length == 0)
-                    this.ModeloApresentacao.ModeloAplicacaoControladorVeiculo.ParametrosEditavel.VelocidadeMinima = this.ValorVelocidadeMinima.Length > 0 ? new KilometrePerHour(velocidadeMinima) : KilometrePerHour.Zero;
+                if (float.TryParse(this.ValorVelocidadeMinima == string.Empty ? "0" : this.ValorVelocidadeMinima, out var velocidadeMinima))
+                    this.ModeloApresentacao.ModeloAplicacaoControladorVeiculo.ParametrosEditavel.VelocidadeMinima = new KilometrePerHour(velocidadeMinima);
             }
             else if (this.LabelDistanciaEntreLinhasSelecionada)
             {
@@ -327,18 +327,18 @@ namespace Solribex.Maquina.Controladores.Apresentacao.XamarinForms.Veiculo
                 // Row spacing is stored in metres, unlike realignment, which is stored in
                 // centimetres below. A typed "0.75" becomes 0.75 m here but would become 0.75 cm
                 // there.
-                if (float.TryParse(this.ValorDistanciaEntreLinhas, out var distanciaEntreLinhas) || this.ValorDistanciaEntreLinhas.Length == 0)
+                if (float.TryParse(this.ValorDistanciaEntreLinhas == string.Empty ? "0" : this.ValorDistanciaEntreLinhas, out var distanciaEntreLinhas))
                     this.ModeloApresentacao.ModeloAplicacaoControladorVeiculo.ParametrosEditavel.DistanciaEntreLinhas =
-                        this.ValorDistanciaEntreLinhas.Length > 0 ? new Metre(distanciaEntreLinhas) : Metre.Zero;
+                        new Metre(distanciaEntreLinhas);
             }
             else if(this.LabelRealinhamentoSelecionada)
             {
                 var teclado = (Solribex.Presentation.View.Layout.XamarinForms.Controls.NumericKeyboard)sender;
                 this.ValorRealinhamento = new string(teclado.Value.ToCharArray());
                 // Realignment distance is taken as centimetres, so "15" means 15 cm.
-                if (float.TryParse(this.ValorRealinhamento, out var realinhamento) || this.ValorRealinhamento.Length == 0)
+                if (float.TryParse(this.ValorRealinhamento == string.Empty ? "0" : this.ValorRealinhamento, out var realinhamento))
                     this.ModeloApresentacao.ModeloAplicacaoControladorVeiculo.ParametrosEditavel.DistanciaDeRealinhamento =
-                        this.ValorRealinhamento.Length > 0 ? new Centimetre(realinhamento) : Centimetre.Zero;
+                        new Centimetre(realinhamento);
             }
         }
         private void DadosVelocidadeMaxima(object sender, EventArgs e)
