@@ -557,16 +557,15 @@ namespace Solribex.Maquina.Controladores.Apresentacao.XamarinForms.Veiculo
         }
 
         /// <summary>
-        /// The presenter contract is met by casting the model to its presentation base and
-        /// delegating to it. The model must therefore derive from that base, or the cast throws.
+        /// The presenter contract is met by delegating to the model.
         /// </summary>
-        public Task<bool> Finish(Void result) => ((PresentationModelBase<Mensagens.ModuloControlador.DispositivosControlando.Dados.IdentidadeDispositivoControlando, Void>)ModeloApresentacao).Finish(result);
+        public Task<bool> Finish(Void result) => ModeloApresentacao.Finish(result);
 
-        public Task<bool> FinishWithError(Exception exception) => ((PresentationModelBase<Mensagens.ModuloControlador.DispositivosControlando.Dados.IdentidadeDispositivoControlando, Void>)ModeloApresentacao).FinishWithError(exception);
+        public Task<bool> FinishWithError(Exception exception) => ModeloApresentacao.FinishWithError(exception);
 
         /// <summary>
         /// Running the page runs the model with the same input, context and cancellation token.
         /// </summary>
-        public Task<Void> RunAsync(Mensagens.ModuloControlador.DispositivosControlando.Dados.IdentidadeDispositivoControlando input, PresentationExecutionContext context, System.Threading.CancellationToken cancellationToken = default) => ((PresentationModelBase<Mensagens.ModuloControlador.DispositivosControlando.Dados.IdentidadeDispositivoControlando, Void>)ModeloApresentacao).RunAsync(input, context, cancellationToken);
+        public Task<Void> RunAsync(Mensagens.ModuloControlador.DispositivosControlando.Dados.IdentidadeDispositivoControlando input, PresentationExecutionContext context, System.Threading.CancellationToken cancellationToken = default) => ModeloApresentacao.RunAsync(input, context, cancellationToken);
     }
 }

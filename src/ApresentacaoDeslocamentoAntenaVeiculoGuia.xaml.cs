@@ -73,15 +73,14 @@ namespace Solribex.Maquina.Controladores.Apresentacao.XamarinForms.Veiculo
         }
 
         /// <summary>
-        /// Finish, FinishWithError and RunAsync all delegate to the model through its
-        /// PresentationModelBase view. The page keeps no state of its own for the presentation
-        /// flow.
+        /// Finish, FinishWithError and RunAsync all delegate to the model. The page keeps no state
+        /// of its own for the presentation flow.
         /// </summary>
-        public Task<bool> Finish(Void result) => ((PresentationModelBase<IdentidadeDispositivoControlando, Void>)ModeloApresentacao).Finish(result);
+        public Task<bool> Finish(Void result) => ModeloApresentacao.Finish(result);
 
-        public Task<bool> FinishWithError(Exception exception) => ((PresentationModelBase<IdentidadeDispositivoControlando, Void>)ModeloApresentacao).FinishWithError(exception);
+        public Task<bool> FinishWithError(Exception exception) => ModeloApresentacao.FinishWithError(exception);
 
-        public Task<Void> RunAsync(IdentidadeDispositivoControlando input, PresentationExecutionContext context, CancellationToken cancellationToken = default) => ((PresentationModelBase<IdentidadeDispositivoControlando, Void>)ModeloApresentacao).RunAsync(input, context, cancellationToken);
+        public Task<Void> RunAsync(IdentidadeDispositivoControlando input, PresentationExecutionContext context, CancellationToken cancellationToken = default) => ModeloApresentacao.RunAsync(input, context, cancellationToken);
 
 		private void TecladoDados( object sender, EventArgs e )
 		{
