@@ -389,7 +389,7 @@ namespace Solribex.Maquina.Controladores.Apresentacao.XamarinForms.Veiculo
                 NumericKeyboard teclado = (NumericKeyboard)sender;
                 // The displayed text is refreshed before parsing, so the field shows exactly what
                 // was typed even when the value is not stored.
-                ValorLarguraDoImplemento = new string(teclado.Value.ToCharArray());
+                ValorLarguraDoImplemento = teclado.Value;
                 // Clearing the keypad stores a width of zero metres, because an empty string is
                 // replaced by "0" before parsing. Text that is not yet a number, such as a lone
                 // "-" or separator, is shown but keeps the last stored width.
@@ -405,7 +405,7 @@ namespace Solribex.Maquina.Controladores.Apresentacao.XamarinForms.Veiculo
             else if (LabelImplementoDeslocamentoXSelecionada)
             {
                 NumericKeyboard teclado = (NumericKeyboard)sender;
-                ValorDeslocamentoDoImplementoX = new string(teclado.Value.ToCharArray());
+                ValorDeslocamentoDoImplementoX = teclado.Value;
                 // A lone "-", a separator typed first or "-" and a separator begin a number but
                 // cannot be parsed as one. Returning here shows the text but keeps the last stored
                 // offset and icon. For example, typing "-" and then "2" saves nothing on "-" and
@@ -425,7 +425,7 @@ namespace Solribex.Maquina.Controladores.Apresentacao.XamarinForms.Veiculo
             else if (LabelImplementoDeslocamentoYSelecionada)
             {
                 NumericKeyboard teclado = (NumericKeyboard)sender;
-                ValorDeslocamentoDoImplementoY = new string(teclado.Value.ToCharArray());
+                ValorDeslocamentoDoImplementoY = teclado.Value;
                 // Same rule as the X offset: text that is not yet a number, such as a lone "-", is
                 // shown but not stored or used to update the icon until a digit follows.
                 if (!double.TryParse(ValorDeslocamentoDoImplementoY == string.Empty ? "0" : ValorDeslocamentoDoImplementoY, out var deslocamentoY))

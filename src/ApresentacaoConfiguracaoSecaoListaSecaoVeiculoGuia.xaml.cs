@@ -103,18 +103,17 @@ namespace Solribex.Maquina.Controladores.Apresentacao.XamarinForms.Veiculo
         {
             // Only int parameters are handled; the tapped IndiceSecao is used directly as a
             // position in ListaDeDistancia, so it must match the item's index.
-            if (sessao is int)
+            if (sessao is int indice)
             {
-                var val = (int)sessao;
                 // The previously selected border goes back to white before the index moves, so
                 // only one section is ever outlined red. Starts at index 0, so list position 0
                 // must exist before the first tap.
                 ModeloApresentacao.ListaDeDistancia[selecionado].Cor = Color.White;
-                selecionado = val;
-                ModeloApresentacao.ListaDeDistancia[val].Cor = Color.Red;
+                selecionado = indice;
+                ModeloApresentacao.ListaDeDistancia[indice].Cor = Color.Red;
                 // Keypad is loaded with the tapped section's current distance so edits start from
                 // it; an unset distance shows as "0".
-                teclado.Value = ModeloApresentacao.ListaDeDistancia[val].Largura == null ? "0" : ModeloApresentacao.ListaDeDistancia[val].Largura.Value.ToString();
+                teclado.Value = ModeloApresentacao.ListaDeDistancia[indice].Largura == null ? "0" : ModeloApresentacao.ListaDeDistancia[indice].Largura.Value.ToString();
             }
             return System.Threading.Tasks.Task.CompletedTask;
         }
@@ -147,11 +146,10 @@ namespace Solribex.Maquina.Controladores.Apresentacao.XamarinForms.Veiculo
         /// </summary>
         private void TecladoDados(object sender, EventArgs e)
         {
-            string v = new string(teclado.Value.ToCharArray());
             // An emptied keypad writes 0 m instead of failing to parse, and text that is not yet a
             // number, such as a lone "-" or separator, writes nothing. float.TryParse uses the
             // current culture, so the keypad text must use that culture's decimal separator.
-            if (float.TryParse(v == string.Empty ? "0" : v, out var largura))
+            if (float.TryParse(teclado.Value == string.Empty ? "0" : teclado.Value, out var largura))
                 ModeloApresentacao.ListaDeDistancia[selecionado].Largura = new Metre(largura);
         }
 

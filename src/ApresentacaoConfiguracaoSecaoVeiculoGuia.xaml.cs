@@ -182,12 +182,10 @@ namespace Solribex.Maquina.Controladores.Apresentacao.XamarinForms.Veiculo
         /// </summary>
         private void TecladoDados(object sender, System.EventArgs e)
         {
-            var valorTexto = new string(Teclado.Value.ToCharArray());
-
             // An empty keypad, for example after the last digit is erased, counts as 0 so
             // int.TryParse gets a number. Text that is not a plain int, such as a lone "-" or a
             // separator, is shown on the keypad but changes neither field.
-            if (!int.TryParse(valorTexto == string.Empty ? "0" : valorTexto, out var valorNumerico))
+            if (!int.TryParse(Teclado.Value == string.Empty ? "0" : Teclado.Value, out var valorNumerico))
             {
                 return;
             }
@@ -218,7 +216,7 @@ namespace Solribex.Maquina.Controladores.Apresentacao.XamarinForms.Veiculo
                 // The keypad is loaded with the stored count so further typing continues from it.
                 // This assignment may raise ValueChange again, which writes the same value back to
                 // QuantidadeSessoes.
-                Teclado.Value = new string(ModeloApresentacao.QuantidadeSessoes.ToString().ToCharArray());
+                Teclado.Value = ModeloApresentacao.QuantidadeSessoes.ToString();
             }
         }
 
@@ -231,7 +229,7 @@ namespace Solribex.Maquina.Controladores.Apresentacao.XamarinForms.Veiculo
 
                 // Same as the count field: the keypad shows the stored distance, and any resulting
                 // ValueChange writes the same value back.
-                Teclado.Value = new string(ModeloApresentacao.DistanciaDasSessoes.ToString().ToCharArray());
+                Teclado.Value = ModeloApresentacao.DistanciaDasSessoes.ToString();
             }
         }
 

@@ -304,8 +304,7 @@ namespace Solribex.Maquina.Controladores.Apresentacao.XamarinForms.Veiculo
             if (this.LabelVelocidadeMaximaSelecionada)
             {
                 var teclado = (Solribex.Presentation.View.Layout.XamarinForms.Controls.NumericKeyboard)sender;
-                // The keypad text is copied into a new string before it is displayed and parsed.
-                this.ValorVelocidadeMaxima = new string(teclado.Value.ToCharArray());
+                this.ValorVelocidadeMaxima = teclado.Value;
                 // The keypad text is parsed with the current culture's float format. An empty
                 // field stores zero rather than leaving the previous parameter value, so clearing
                 // the keypad resets that parameter. Text that is not yet a number, such as a lone
@@ -316,14 +315,14 @@ namespace Solribex.Maquina.Controladores.Apresentacao.XamarinForms.Veiculo
             else if (this.LabelVelocidadeMinimaSelecionada)
             {
                 var teclado = (Solribex.Presentation.View.Layout.XamarinForms.Controls.NumericKeyboard)sender;
-                this.ValorVelocidadeMinima = new string(teclado.Value.ToCharArray());
+                this.ValorVelocidadeMinima = teclado.Value;
                 if (float.TryParse(this.ValorVelocidadeMinima == string.Empty ? "0" : this.ValorVelocidadeMinima, out var velocidadeMinima))
                     this.ModeloApresentacao.ModeloAplicacaoControladorVeiculo.ParametrosEditavel.VelocidadeMinima = new KilometrePerHour(velocidadeMinima);
             }
             else if (this.LabelDistanciaEntreLinhasSelecionada)
             {
                 var teclado = (Solribex.Presentation.View.Layout.XamarinForms.Controls.NumericKeyboard)sender;
-                this.ValorDistanciaEntreLinhas = new string(teclado.Value.ToCharArray());
+                this.ValorDistanciaEntreLinhas = teclado.Value;
                 // Row spacing is stored in metres, unlike realignment, which is stored in
                 // centimetres below. A typed "0.75" becomes 0.75 m here but would become 0.75 cm
                 // there.
@@ -334,7 +333,7 @@ namespace Solribex.Maquina.Controladores.Apresentacao.XamarinForms.Veiculo
             else if(this.LabelRealinhamentoSelecionada)
             {
                 var teclado = (Solribex.Presentation.View.Layout.XamarinForms.Controls.NumericKeyboard)sender;
-                this.ValorRealinhamento = new string(teclado.Value.ToCharArray());
+                this.ValorRealinhamento = teclado.Value;
                 // Realignment distance is taken as centimetres, so "15" means 15 cm.
                 if (float.TryParse(this.ValorRealinhamento == string.Empty ? "0" : this.ValorRealinhamento, out var realinhamento))
                     this.ModeloApresentacao.ModeloAplicacaoControladorVeiculo.ParametrosEditavel.DistanciaDeRealinhamento =
